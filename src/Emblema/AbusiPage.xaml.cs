@@ -3,7 +3,6 @@ using Xamarin.Forms;
 using MediaPlugin = Plugin.Media.CrossMedia;
 using Xamarin.Forms.Xaml;
 using Bellarex.Utils;
-using Purchase;
 using Xamarin.Essentials;
 using Emblema.Services;
 
@@ -186,13 +185,11 @@ namespace Emblema
             // Text21 and Text22 have no heading comments; they are the body beneath the "Quali
             // alternative?" title in Tit2.
             FormattedString TextStr21 = new FormattedString();
-            // The two concatenated literals join with no space between "autorizzato." and "Nei",
-            // so the sentences render touching unless a space is added to one of them.
             TextStr21.Spans.Add(new Span
             {
 
                 Text = "Spesso un dialogo tra la Croce Rossa Italiana e chi commette un abuso può portare ad interromperne volontariamente l’uso non autorizzato." +
-                "Nei casi più gravi può essere però necessario procedere per vie legali, nel rispetto della Legge italiana, per quanto questa sia l’ultima delle misure previste.",
+                " Nei casi più gravi può essere però necessario procedere per vie legali, nel rispetto della Legge italiana, per quanto questa sia l’ultima delle misure previste.",
                 ForegroundColor = Color.Gray,
                 FontSize = Device.GetNamedSize(NamedSize.Large, typeof(Label))
             });

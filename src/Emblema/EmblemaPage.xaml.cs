@@ -44,7 +44,7 @@ namespace Emblema
                         "l’Emblema è ottenuto invertendo i colori della bandiera elvetica, una croce bianca su fondo rosso, riconoscendone così il collegamento storico"+
                         " con la nazione che ha dato alla luce le Convenzioni di Ginevra e il Movimento Internazionale della Croce Rossa e della Mezzaluna Rossa."+
                         " Non vi è quindi alcun significato religioso. In diverse parti del mondo, al posto di una croce rossa si usa invece una mezzaluna rossa "+
-                        "o un cristallo rosso, sempre su fondo bianco.Entrambi questi emblemi distintivi hanno lo stesso significato e la stessa valenza della "+
+                        "o un cristallo rosso, sempre su fondo bianco. Entrambi questi emblemi distintivi hanno lo stesso significato e la stessa valenza della "+
                         "croce rossa, godendo della medesima protezione da parte del diritto internazionale."
                 ,
                 ForegroundColor = Color.Gray,

@@ -18,6 +18,8 @@ namespace Bellarex.Utils
 
         public static string AdminParamApiPasw = "YOUR_API_PASSWORD";
 
+        public static string AdminParamApiUrl = "https://apputility.example/api/ServerAppUtility/v1/appparam/param";
+
         #endregion
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace Emblema.Services
         /// </summary>
         public async Task<string> GetParam()
         {
-            string endpoint = "https://apputility.example/api/ServerAppUtility/v1/appparam/param";
+            string endpoint = GlobalConst.AdminParamApiUrl;
             ApiService apiService = new ApiService();
             // The package name is the only request field, so it selects the parameter set.
             ParamInputDTO p = new ParamInputDTO
