@@ -3,7 +3,6 @@
 // alerts and opens their addresses. No layout or drawing happens here.
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using Xamarin.Forms;
