@@ -53,7 +53,7 @@ class Screen
         {
             case "tap" when control is Button button && words.Length == 2:
                 return ((IButtonController)button).SendClicked;
-            case "tap" when control is View view && words.Length == 2:
+            case "tap" when control is View view && HasTap(view) && words.Length == 2:
                 return () => view.GestureRecognizers.OfType<TapGestureRecognizer>().ToList().ForEach(tap => tap.SendTapped(view));
             case "tap" when control is ToolbarItem item && words.Length == 2:
                 return ((IMenuItemController)item).Activate;
@@ -145,7 +145,9 @@ class Screen
         }
     }
 
-    private string Tappable(View view) => view.GestureRecognizers.OfType<TapGestureRecognizer>().Any() ? Number(view) : "";
+    private static bool HasTap(View view) => view.GestureRecognizers.OfType<TapGestureRecognizer>().Any();
+
+    private string Tappable(View view) => HasTap(view) ? Number(view) : "";
 
     private string Number(object control)
     {
