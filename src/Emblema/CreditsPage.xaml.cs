@@ -40,11 +40,17 @@ namespace Emblema {
 				return ;
 			}
 			var Service = new global::Emblema.service.MailService ();
+			// The user is thanked and leaves the page only once the mail is sent; a failed send is
+			// reported and the page stays, so the message can be sent again.
+			this.activateLoadingView ();
+			var sent = await global::System.Threading.Tasks.Task.Run<bool> (((global::System.Func<global::System.Threading.Tasks.Task<bool>>)(() => Service.SendSuggerimentiEmail (this.NameEntry.Text, this.MailEntry.Text, this.Editor.Text))));
+			this.deactivateLoadingView ();
+			if (!sent) {
+				await base.DisplayAlert ("", "Errore invio messaggio", "OK");
+				return ;
+			}
 			await base.DisplayAlert ("", "Grazie per averci contattato", "OK");
 			await Navigation.PopAsync ();
-			// Runs only after the thanks alert and PopAsync, so the user is told of success and
-			// leaves the page before sending starts; a failed send is not reported here.
-			await global::System.Threading.Tasks.Task.Run<bool> (((global::System.Func<global::System.Threading.Tasks.Task<bool>>)(() => Service.SendSuggerimentiEmail (this.NameEntry.Text, this.MailEntry.Text, this.Editor.Text))));
 		}
 		private void activateLoadingView ()
 		{

@@ -18,7 +18,8 @@ namespace Emblema
 
         /// <summary>
         /// Holds the stream of the last photo taken or picked, and it is passed to the mail service
-        /// as the attachment. It is a separate stream from the one the image preview reads.
+        /// as the attachment. It is a separate stream from the one the image preview reads. It is
+        /// closed when a new photo replaces it or once the report is sent.
         /// </summary>
         private Stream photoAquired;
 
@@ -61,6 +62,7 @@ namespace Emblema
                     // The source is cleared before the new one is set so the preview reloads even
                     // when the same control already shows a photo.
                     PhotoImage.Source = null;
+                    photoAquired?.Dispose();
                     photoAquired = null;
                     PhotoImage.Source = ImageSource.FromStream(() =>
                     {
@@ -84,9 +86,7 @@ namespace Emblema
             {
                 await CrossMedia.Current.Initialize();
 
-                // Picking from the library still requires a camera to be available, so a device
-                // without one cannot attach a photo at all.
-                if (!CrossMedia.Current.IsCameraAvailable || !CrossMedia.Current.IsTakePhotoSupported)
+                if (!CrossMedia.Current.IsPickPhotoSupported)
                 {
                     await DisplayAlert("", "Videocamera non disponibile", "OK");
                     return;
@@ -105,6 +105,7 @@ namespace Emblema
                         {
                             return photo.GetStream();
                         });
+                    photoAquired?.Dispose();
                     photoAquired = photo.GetStream();
                 }
             }
@@ -139,13 +140,10 @@ namespace Emblema
             else
             {
                 MailService Service = new MailService();
-                // The thanks alert and the page pop both run before the mail is sent. A failure
-                // inside SendAbusoEmail is therefore never shown to the user.
-                await DisplayAlert("", "Grazie per averci contattato", "OK");
-                await Navigation.PopAsync();
-                // The send runs on a worker thread, but the entry texts are read only when the
-                // lambda runs, which is after the page has already been popped.
-                await Task.Run(() => Service.SendAbusoEmail(
+                // The send runs on a worker thread. The thanks alert and the page pop follow only
+                // once the mail is sent; a failure is shown and the page stays for another try.
+                activateLoadingView();
+                bool sent = await Task.Run(() => Service.SendAbusoEmail(
                     IndirizzoLbl.Text,
                     ProdottoLbl.Text,
                     TelLbl.Text,
@@ -155,6 +153,15 @@ namespace Emblema
                     NoteLbl.Text,
                     photoAquired
                 ));
+                deactivateLoadingView();
+                if (!sent)
+                {
+                    await DisplayAlert("", "Errore invio messaggio", "OK");
+                    return;
+                }
+                photoAquired.Dispose();
+                await DisplayAlert("", "Grazie per averci contattato", "OK");
+                await Navigation.PopAsync();
             }
         }
 

@@ -2,7 +2,6 @@
 // SMTP server that the parameter set names, which prints each mail it receives.
 using System.Net;
 using System.Net.Mail;
-using System.Net.Sockets;
 using System.Text;
 using System.Text.Json;
 using netDumbster.smtp;
@@ -33,33 +32,12 @@ app.MapPost("/api/ServerAppUtility/v1/appparam/param", (HttpRequest request, Jso
 
 foreach (JsonProperty set in data.GetProperty("params").EnumerateObject())
 {
-    var listener = new TcpListener(IPAddress.Loopback, set.Value.GetProperty("creditsEmail_port").GetInt32());
-    listener.Start();
-    Console.WriteLine("SMTP server for " + set.Name + " on localhost:" + ((IPEndPoint)listener.LocalEndpoint).Port);
-    _ = Task.Run(async () =>
-    {
-        while (true)
-        {
-            _ = Serve(await listener.AcceptTcpClientAsync());
-        }
-    });
+    var smtp = Configuration.Configure().WithAddress(IPAddress.Loopback).WithPort(set.Value.GetProperty("creditsEmail_port").GetInt32()).Build();
+    smtp.MessageReceived += (sender, e) => Print(MailMessageMimeParser.ParseMessage(e.Message.Data));
+    Console.WriteLine("SMTP server for " + set.Name + " on localhost:" + smtp.Configuration.Port);
 }
 
 app.Run();
-
-// netDumbster serves one connection at a time, and a client that keeps its connection open after a
-// mail would hold it: each connection gets a netDumbster of its own, relayed from the port.
-static async Task Serve(TcpClient client)
-{
-    using var smtp = Configuration.Configure().WithAddress(IPAddress.Loopback).WithRandomPort().Build();
-    smtp.MessageReceived += (sender, e) => Print(MailMessageMimeParser.ParseMessage(e.Message.Data));
-    using var relay = new TcpClient();
-    await relay.ConnectAsync(IPAddress.Loopback, smtp.Configuration.Port);
-    using (client)
-    {
-        await Task.WhenAny(client.GetStream().CopyToAsync(relay.GetStream()), relay.GetStream().CopyToAsync(client.GetStream()));
-    }
-}
 
 static void Print(MailMessage mail)
 {

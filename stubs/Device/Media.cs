@@ -22,6 +22,8 @@ namespace Plugin.Media
 
         public bool IsTakePhotoSupported => true;
 
+        public bool IsPickPhotoSupported => true;
+
         public Task<bool> Initialize() => Task.FromResult(true);
 
         public Task<MediaFile> TakePhotoAsync(StoreCameraMediaOptions options) => Task.FromResult(Picture());
@@ -38,6 +40,7 @@ namespace Plugin.Media.Abstractions
     {
         bool IsCameraAvailable { get; }
         bool IsTakePhotoSupported { get; }
+        bool IsPickPhotoSupported { get; }
         Task<bool> Initialize();
         Task<MediaFile> TakePhotoAsync(StoreCameraMediaOptions options);
         Task<MediaFile> PickPhotoAsync(PickMediaOptions options = null);

@@ -76,6 +76,39 @@ namespace Emblema.Tests
         }
 
         [Fact]
+        public void FailedSends_AreShown_AndThePageStaysToSendAgain()
+        {
+            string photo = Path.GetTempFileName();
+            File.WriteAllBytes(photo, new byte[300]);
+            Phone.ResetSettings();
+            var phone = Phone.Start();
+            phone.Tap(phone.Shown.FindByName<Label>("AppButton"));
+            phone.Type("NameEntry", "Mario");
+            phone.Type("MailEntry", "mario@example.org");
+            phone.Type("Editor", "idea");
+            phone.Click("INVIA");
+            Assert.IsType<CreditsPage>(phone.Shown);
+            phone.Touch(() => phone.Shown.Navigation.PopAsync());
+            phone.Click("Segnalazione abusi");
+            phone.Type("IndirizzoLbl", "Via Roma 1");
+            phone.Type("ProdottoLbl", "Bar");
+            phone.Type("MailLbl", "mario@example.org");
+            CrossMedia.Camera.PicturePath = photo;
+            phone.Click("SCATTA");
+            phone.Click("INVIA");
+            Assert.IsType<ReportPage>(phone.Shown);
+            Assert.Equal(new[] { "Errore invio messaggio [OK]", "Errore invio messaggio [OK]" }, phone.Alerts);
+
+            using (var smtp = StartSmtp())
+            {
+                phone.Click("INVIA");
+
+                Assert.Equal(300, MailMessageMimeParser.ParseMessage(smtp.ReceivedEmail.Single().Data).Attachments.Single().ContentStream.Length);
+                Assert.IsType<MainPage>(phone.Shown);
+            }
+        }
+
+        [Fact]
         public async Task Sends_ReturnFalse_BeforeTheSettingsAreFetched()
         {
             Phone.ResetSettings();

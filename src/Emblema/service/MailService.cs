@@ -26,8 +26,8 @@ namespace Emblema.service
         {
             try
             {
-                MailMessage sCi = new MailMessage();
-                SmtpClient SmtpServer = new SmtpClient(GlobalConst.creditsEmail_smtp);
+                using MailMessage sCi = new MailMessage();
+                using SmtpClient SmtpServer = new SmtpClient(GlobalConst.creditsEmail_smtp);
                 sCi.From = new MailAddress(GlobalConst.creditsEmail_from);
                 sCi.To.Add(GlobalConst.creditsEmail_toDigital);
                 sCi.Subject = "App Emblema ORG - Credits - Suggerimento da utente";
@@ -59,7 +59,7 @@ namespace Emblema.service
             {
 
                 MailMessage oMsg = new MailMessage();
-                SmtpClient SmtpServer = new SmtpClient(GlobalConst.creditsEmail_smtp);
+                using SmtpClient SmtpServer = new SmtpClient(GlobalConst.creditsEmail_smtp);
                 oMsg.From = new MailAddress(GlobalConst.creditsEmail_from);
                 oMsg.To.Add(GlobalConst.creditsEmail_toCri);
                 oMsg.Subject = "App Emblema ORG - Segnalazione abuso logo";
@@ -69,7 +69,8 @@ namespace Emblema.service
                     +"<br><br>DATI UTENTE: <br>Nome: " +WebUtility.HtmlEncode(name)+ "<br>E-Mail: "+WebUtility.HtmlEncode(mailpers)+"<br>Telefono: "+WebUtility.HtmlEncode(telpers)+"<br>Note: "+WebUtility.HtmlEncode(note);
                 oMsg.Body = sMailBody;
                 // The stream is read only when Send runs, so it must stay open and positioned at
-                // the image start until then. The name and type are always PNG.
+                // the image start until then. The name and type are always PNG. The message is not
+                // disposed, as that would close the caller's stream, which a failed report sends again.
                 Attachment file = new Attachment(img, "segnalazione.png", "image/png");
                 oMsg.Attachments.Add(file);
 
