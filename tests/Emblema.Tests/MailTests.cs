@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Bellarex.Utils;
 using Emblema.service;
 using netDumbster.smtp;
+using PhoneStandIn;
 using Plugin.Media;
 using Xamarin.Forms;
 using Xunit;
@@ -29,20 +30,35 @@ namespace Emblema.Tests
             return smtp;
         }
 
-        [Fact]
-        public void Report_WithAPhoto_ReachesToCri()
+        /// <summary>Opens the report page from the home page and fills it, with a 300-byte photo taken.</summary>
+        private static void FillReport(PhonePlatform phone)
         {
             string photo = Path.GetTempFileName();
             File.WriteAllBytes(photo, Enumerable.Range(0, 300).Select(i => (byte)i).ToArray());
+            phone.Click("Segnalazione abusi");
+            phone.Type("IndirizzoLbl", "Via <Roma> 1");
+            phone.Type("ProdottoLbl", "Bar & Co");
+            phone.Type("MailLbl", "mario@example.org");
+            CrossMedia.Camera.PicturePath = photo;
+            phone.Click("SCATTA");
+        }
+
+        /// <summary>Opens the credits page from the home page and fills its form.</summary>
+        private static void FillSuggestion(PhonePlatform phone)
+        {
+            phone.Tap(phone.Shown.FindByName<Label>("AppButton"));
+            phone.Type("NameEntry", "Mario <M>");
+            phone.Type("MailEntry", "mario@example.org");
+            phone.Type("Editor", "Più \"idee\"");
+        }
+
+        [Fact]
+        public void Report_WithAPhoto_ReachesToCri()
+        {
             using (var smtp = StartSmtp())
             {
                 var phone = Phone.Start();
-                phone.Click("Segnalazione abusi");
-                phone.Type("IndirizzoLbl", "Via <Roma> 1");
-                phone.Type("ProdottoLbl", "Bar & Co");
-                phone.Type("MailLbl", "mario@example.org");
-                CrossMedia.Camera.PicturePath = photo;
-                phone.Click("SCATTA");
+                FillReport(phone);
                 phone.Click("INVIA");
 
                 MailMessage mail = MailMessageMimeParser.ParseMessage(smtp.ReceivedEmail.Single().Data);
@@ -62,10 +78,7 @@ namespace Emblema.Tests
             using (var smtp = StartSmtp())
             {
                 var phone = Phone.Start();
-                phone.Tap(phone.Shown.FindByName<Label>("AppButton"));
-                phone.Type("NameEntry", "Mario <M>");
-                phone.Type("MailEntry", "mario@example.org");
-                phone.Type("Editor", "Più \"idee\"");
+                FillSuggestion(phone);
                 phone.Click("INVIA");
 
                 MailMessage mail = MailMessageMimeParser.ParseMessage(smtp.ReceivedEmail.Single().Data);
@@ -78,23 +91,13 @@ namespace Emblema.Tests
         [Fact]
         public void FailedSends_AreShown_AndThePageStaysToSendAgain()
         {
-            string photo = Path.GetTempFileName();
-            File.WriteAllBytes(photo, new byte[300]);
             Phone.ResetSettings();
             var phone = Phone.Start();
-            phone.Tap(phone.Shown.FindByName<Label>("AppButton"));
-            phone.Type("NameEntry", "Mario");
-            phone.Type("MailEntry", "mario@example.org");
-            phone.Type("Editor", "idea");
+            FillSuggestion(phone);
             phone.Click("INVIA");
             Assert.IsType<CreditsPage>(phone.Shown);
             phone.Touch(() => phone.Shown.Navigation.PopAsync());
-            phone.Click("Segnalazione abusi");
-            phone.Type("IndirizzoLbl", "Via Roma 1");
-            phone.Type("ProdottoLbl", "Bar");
-            phone.Type("MailLbl", "mario@example.org");
-            CrossMedia.Camera.PicturePath = photo;
-            phone.Click("SCATTA");
+            FillReport(phone);
             phone.Click("INVIA");
             Assert.IsType<ReportPage>(phone.Shown);
             Assert.Equal(new[] { "Errore invio messaggio [OK]", "Errore invio messaggio [OK]" }, phone.Alerts);
