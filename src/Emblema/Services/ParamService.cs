@@ -28,11 +28,11 @@ namespace Emblema.Services
 
             if (!string.IsNullOrEmpty(ret))
             {
-                ResponseParamDto rTm = null;
+                ResponseParamDto response = null;
 
                 try
                 {
-                    rTm = JsonConvert.DeserializeObject<ResponseParamDto>(ret);
+                    response = JsonConvert.DeserializeObject<ResponseParamDto>(ret);
                 }
                 catch (Exception)
                 {
@@ -40,20 +40,20 @@ namespace Emblema.Services
                 }
 
 
-                if (rTm.Status != null && rTm.Status.Code == "200")
+                if (response.Status != null && response.Status.Code == "200")
                 {
                     try
                     {
                         // Assigned in order. A null Payload changes nothing, but a null port
                         // leaves the six strings new and the old port and SSL in place.
-                        GlobalConst.creditsEmail_smtp = rTm.Payload.creditsEmail_smtp;
-                        GlobalConst.creditsEmail_username = rTm.Payload.creditsEmail_username;
-                        GlobalConst.creditsEmail_password = rTm.Payload.creditsEmail_password;
-                        GlobalConst.creditsEmail_from = rTm.Payload.creditsEmail_from;
-                        GlobalConst.creditsEmail_toDigital = rTm.Payload.creditsEmail_toDigital;
-                        GlobalConst.creditsEmail_toCri = rTm.Payload.creditsEmail_toCri;
-                        GlobalConst.creditsEmail_port = rTm.Payload.creditsEmail_port.Value;
-                        GlobalConst.creditsEmail_enableSsl = rTm.Payload.creditsEmail_enableSsl.Value;
+                        GlobalConst.creditsEmail_smtp = response.Payload.creditsEmail_smtp;
+                        GlobalConst.creditsEmail_username = response.Payload.creditsEmail_username;
+                        GlobalConst.creditsEmail_password = response.Payload.creditsEmail_password;
+                        GlobalConst.creditsEmail_from = response.Payload.creditsEmail_from;
+                        GlobalConst.creditsEmail_toDigital = response.Payload.creditsEmail_toDigital;
+                        GlobalConst.creditsEmail_toCri = response.Payload.creditsEmail_toCri;
+                        GlobalConst.creditsEmail_port = response.Payload.creditsEmail_port.Value;
+                        GlobalConst.creditsEmail_enableSsl = response.Payload.creditsEmail_enableSsl.Value;
                     }
                     catch (Exception)
                     {

@@ -26,22 +26,22 @@ namespace Emblema.service
         {
             try
             {
-                using MailMessage sCi = new MailMessage();
+                using MailMessage oMsg = new MailMessage();
                 using SmtpClient SmtpServer = new SmtpClient(GlobalConst.creditsEmail_smtp);
-                sCi.From = new MailAddress(GlobalConst.creditsEmail_from);
-                sCi.To.Add(GlobalConst.creditsEmail_toDigital);
-                sCi.Subject = "App Emblema ORG - Credits - Suggerimento da utente";
-                sCi.IsBodyHtml = true;
+                oMsg.From = new MailAddress(GlobalConst.creditsEmail_from);
+                oMsg.To.Add(GlobalConst.creditsEmail_toDigital);
+                oMsg.Subject = "App Emblema ORG - Credits - Suggerimento da utente";
+                oMsg.IsBodyHtml = true;
                 // The body is HTML, so each user field is encoded to appear as plain text, not
                 // markup.
-                sCi.Body = "Mittente: "+ WebUtility.HtmlEncode(senderName)+ "<br>Mail: "+ WebUtility.HtmlEncode(senderMail)+ "<br>Messaggio: "+ WebUtility.HtmlEncode(Message);
+                oMsg.Body = "Mittente: "+ WebUtility.HtmlEncode(senderName)+ "<br>Mail: "+ WebUtility.HtmlEncode(senderMail)+ "<br>Messaggio: "+ WebUtility.HtmlEncode(Message);
                 SmtpServer.Port = GlobalConst.creditsEmail_port.Value;
                 // Must come before Credentials, because setting UseDefaultCredentials to false
                 // clears them.
                 SmtpServer.UseDefaultCredentials = false;
                 SmtpServer.Credentials = new System.Net.NetworkCredential(GlobalConst.creditsEmail_username, GlobalConst.creditsEmail_password);
                 SmtpServer.EnableSsl = GlobalConst.creditsEmail_enableSsl.Value;
-                SmtpServer.Send(sCi);
+                SmtpServer.Send(oMsg);
                 return true;
             }
             catch (Exception)
