@@ -34,8 +34,8 @@ namespace Emblema
                     , ForegroundColor = Color.Gray,  FontSize = Device.GetNamedSize(NamedSize.Large, typeof(Label)) });
             Header.FormattedText = labelHeader;
             // The file name is resolved per platform, so E1.png must be bundled as a resource in
-            // each platform project. The cast holds because FromFile returns a FileImageSource.
-            Im1.Source = (FileImageSource)ImageSource.FromFile("E1.png");
+            // each platform project.
+            Im1.Source = ImageSource.FromFile("E1.png");
 
             var labelText = new FormattedString();
             labelText.Spans.Add(new Span
@@ -52,7 +52,7 @@ namespace Emblema
             });
             Text.FormattedText = labelText;
             // Same rule as E1.png: E22.png must exist in every platform project's resources.
-            Im2.Source = (FileImageSource)ImageSource.FromFile("E22.png");
+            Im2.Source = ImageSource.FromFile("E22.png");
 
 
 
